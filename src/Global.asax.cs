@@ -84,14 +84,13 @@ namespace ContainerverwaltungService {
         }
 
         /// <summary>
-        /// Rebuilt on every read from the static fields; MultipleActiveResultSets lets several
-        /// result readers stay open on one connection.
+        /// Rebuilt on every read from the static fields, in the form MariaDB's driver takes.
         /// </summary>
         public static string ConnString
         {
             get
             {
-                return @"data source=" + _ip + ";initial catalog=" + _database + ";user id=" + _user + ";password=" + _passw + ";MultipleActiveResultSets=True;App=EntityFramework";
+                return @"data source=" + _ip + ";initial catalog=" + _database + ";user id=" + _user + ";password=" + _passw;
             }
         }
 
@@ -139,7 +138,7 @@ namespace ContainerverwaltungService {
                             }
                             else tickTime = 1000;
                         }
-                        else tickTime = (nextRL - DateTime.Now).TotalMilliseconds;
+                        else tickTime = 1000;
                     }
                     else
                     {
