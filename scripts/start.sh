@@ -10,9 +10,11 @@ port=${PORT:-8080}
 
 service mariadb status >/dev/null || service mariadb start
 mkdir -p /var/lib/containerverwaltung/Logs /var/lib/containerverwaltung/Vorgaenge "$run"
-[ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null || true
-[ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
-sleep 1
+for f in "$run/nginx.pid" "$run/fastcgi.pid"; do
+    pid=$(cat "$f" 2>/dev/null) || continue
+    kill "$pid" 2>/dev/null || true
+    while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+done
 
 cd "$app"
 nohup fastcgi-mono-server4 /applications=/:"$app" /socket=tcp:127.0.0.1:9000 > "$run/fastcgi.log" 2>&1 &
