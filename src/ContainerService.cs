@@ -483,9 +483,10 @@ namespace ContainerverwaltungService
         {
             // Erstellen der JSON-Datei
             DateTime time = DateTime.Now;
-            // The file name holds the local time to the second, for example
-            // Vorgaenge_20240305143007.json. Two uploads in the same second overwrite each other.
-            String logFileName = "Vorgaenge_" + time.Year.ToString("D4") + time.Month.ToString("D2") + time.Day.ToString("D2") + time.Hour.ToString("D2") + time.Minute.ToString("D2") + time.Second.ToString("D2") + ".json";
+            // The file name holds the local time to the second and a new Guid, for example
+            // Vorgaenge_20240305143007_<guid>.json, so two uploads in the same second keep their
+            // own files.
+            String logFileName = "Vorgaenge_" + time.Year.ToString("D4") + time.Month.ToString("D2") + time.Day.ToString("D2") + time.Hour.ToString("D2") + time.Minute.ToString("D2") + time.Second.ToString("D2") + "_" + Guid.NewGuid().ToString("N") + ".json";
 
             File.WriteAllBytes(Path.Combine(Global._vorgaengeFilePath, logFileName), file);
 

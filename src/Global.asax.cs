@@ -35,7 +35,8 @@ namespace ContainerverwaltungService {
         private static Config Config;
         /// <summary>
         /// Set by TestDBVerbindung from the first database row and read by the scheduler and the
-        /// timer handler; it is null when the table is empty.
+        /// timer handler, which also keeps the time of each run in it; it is null when the table is
+        /// empty.
         /// </summary>
         private static Daten.Settings Settings;
 
@@ -97,7 +98,8 @@ namespace ContainerverwaltungService {
 
 
         /// <summary>
-        /// Only one timer is ever created: while _timer is set, calls to this method do nothing.
+        /// Only one timer runs at a time: while _timer is set, calls to this method do nothing;
+        /// timer_Elapsed clears it to plan the next run.
         /// </summary>
         public static void SheduleRechnungslauf()
         {
@@ -184,6 +186,10 @@ namespace ContainerverwaltungService {
             // Runs on a thread pool thread rather than a request, using the connection string and
             // the output path from the Settings row loaded at startup.
             Daten.Helpers.RechnungslaufHelper.RunRechnungslauf(ConnString, Global.Settings.RechnungslaufPfad);
+            // The run of this week is kept in the loaded Settings and the timer is cleared, so that
+            // SheduleRechnungslauf plans the next run one week later.
+            Global.Settings.RechnungslaufLastRun = DateTime.Now;
+            _timer = null;
             SheduleRechnungslauf();
         }
 

@@ -16,13 +16,16 @@ namespace ContainerverwaltungService.Tests
             Sql("UPDATE Settings SET RechnungslaufTag = @p0, RechnungslaufZeit = '00:00:00'", (int)DateTime.Today.DayOfWeek);
             Start();
             var before = Directory.GetFiles(pfad);
+            int logLength = Log().Length;
 
             Service.ScheduleRechnungslauf();
-            for (int i = 0; i < 60 && Scalar("SELECT RechnungslaufLastRun FROM Settings") == DBNull.Value; i++) Thread.Sleep(500);
+            for (int i = 0; i < 60 && !Log().Substring(logLength).Contains("Rechnungslauf wird in 06Tage:"); i++) Thread.Sleep(500);
 
             string[] lines = File.ReadAllLines(Directory.GetFiles(pfad).Except(before).Single());
             Assert.Equal(new[] { "Müller GmbH", "Schmidt AG" }, lines.Skip(1).Select(l => l.Split(';')[0]));
-            Assert.Contains("Rechnungslauf wird in 00Tage:00Std:00Min:001Sek ausgeführt", Log());
+            Assert.Contains("Rechnungslauf wird in 00Tage:00Std:00Min:001Sek ausgeführt", Log().Substring(logLength));
+            // After the run the next one is planned a week later.
+            Assert.Contains("Rechnungslauf wird in 06Tage:", Log().Substring(logLength));
         }
 
         [Fact]
