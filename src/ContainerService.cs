@@ -93,13 +93,13 @@ namespace ContainerverwaltungService
                 entities.Database.Connection.ConnectionString = Global.ConnString;
 
                 // Helper actions are left out of the list sent to the app.
-                var containers = (from i in entities.Containeraktion
+                var containeraktionen = (from i in entities.Containeraktion
                                   where (!i.IsHilfaktion)
                                   select i).ToList();
 
-                foreach (var container in containers)
+                foreach (var containeraktion in containeraktionen)
                 {
-                    ret.Add(new WebContaineraktion(container));
+                    ret.Add(new WebContaineraktion(containeraktion));
                 }
             }
             return ret;
@@ -114,11 +114,11 @@ namespace ContainerverwaltungService
             {
                 entities.Database.Connection.ConnectionString = Global.ConnString;
 
-                var vernichtungllist = entities.Vernichtungsgrad.ToList();
+                var vernichtungsgrade = entities.Vernichtungsgrad.ToList();
 
-                foreach (var vc in vernichtungllist)
+                foreach (var vernichtungsgrad in vernichtungsgrade)
                 {
-                    ret.Add(new WebVernichtungsgrad(vc));
+                    ret.Add(new WebVernichtungsgrad(vernichtungsgrad));
                 }
             }
             return ret;
@@ -133,11 +133,11 @@ namespace ContainerverwaltungService
             {
                 entities.Database.Connection.ConnectionString = Global.ConnString;
 
-                var vernichtungllist = entities.Schicht.ToList();
+                var schichten = entities.Schicht.ToList();
 
-                foreach (var vc in vernichtungllist)
+                foreach (var schicht in schichten)
                 {
-                    ret.Add(new WebSchicht(vc));
+                    ret.Add(new WebSchicht(schicht));
                 }
             }
             return ret;
@@ -486,12 +486,12 @@ namespace ContainerverwaltungService
             // The file name holds the local time to the second and a new Guid, for example
             // Vorgaenge_20240305143007_<guid>.json, so two uploads in the same second keep their
             // own files.
-            String logFileName = "Vorgaenge_" + time.Year.ToString("D4") + time.Month.ToString("D2") + time.Day.ToString("D2") + time.Hour.ToString("D2") + time.Minute.ToString("D2") + time.Second.ToString("D2") + "_" + Guid.NewGuid().ToString("N") + ".json";
+            String fileName = "Vorgaenge_" + time.Year.ToString("D4") + time.Month.ToString("D2") + time.Day.ToString("D2") + time.Hour.ToString("D2") + time.Minute.ToString("D2") + time.Second.ToString("D2") + "_" + Guid.NewGuid().ToString("N") + ".json";
 
-            File.WriteAllBytes(Path.Combine(Global._vorgaengeFilePath, logFileName), file);
+            File.WriteAllBytes(Path.Combine(Global._vorgaengeFilePath, fileName), file);
 
             // Datei verifizieren
-            using (var stream = File.OpenRead(Path.Combine(Global._vorgaengeFilePath, logFileName)))
+            using (var stream = File.OpenRead(Path.Combine(Global._vorgaengeFilePath, fileName)))
             {
                 // The hash is computed from the file read back from disk, not from the bytes that
                 // came in, so the client can check what was actually stored. The shared SHA256
