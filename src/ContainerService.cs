@@ -370,15 +370,11 @@ namespace ContainerverwaltungService
                     nextId++;
                 }
 
-                WebVorgang vorgangUsedForLogging = null;
-
                 // Each record is saved in its own context and its own try block, so one failing
                 // record is logged and skipped while the rest still go through. A failed save does
                 // not advance nextId.
                 foreach (var v in vorgaenge)
                 {
-                    vorgangUsedForLogging = v;
-
                     try
                     {
                         // Verarbeitung der einzelnen WebVorgang-Objekte des JSONs
@@ -555,14 +551,11 @@ namespace ContainerverwaltungService
         {
             lock (locker)
             {
-                WebAnforderung anf = null;
                 // Die Anforderungen, welche synchronisiert werden dürfen sind nur die mit Unterschrift
                 // 2019-11-10, r740 changed to Where
 
                 foreach (var a in anforderungen.Where(a=> (a.IsSynchronisable && ((!String.IsNullOrEmpty(a.Referenz) || (!String.IsNullOrEmpty(a.Unterschrift)))))))
                 {
-                    anf = a;
-
                     try
                     {
                         using (var entities = new Daten.ContainerverwaltungEntities())

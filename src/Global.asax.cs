@@ -126,8 +126,7 @@ namespace ContainerverwaltungService {
                     if (now > nextRL)
                     {
                         // Hinweis: Wenn die Uhrzeit für den Rechnungslauf vorbei ist, dann soll er in 1000 Millisekunden ausgeführt werden
-                        DateTime? rlLastRun = null;
-                        if (Settings.RechnungslaufLastRun != null) rlLastRun = Settings.RechnungslaufLastRun;
+                        DateTime? rlLastRun = Settings.RechnungslaufLastRun;
                         if (rlLastRun != null)
                         {
                             // wenn der Rechnungslauf bereits ausgeführt wurde in dieser Woche -> Rechnungslauf erst in nächster Woche ausführen
