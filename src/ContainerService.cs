@@ -371,8 +371,8 @@ namespace ContainerverwaltungService
                 }
 
                 // Each record is saved in its own context and its own try block, so one failing
-                // record is logged and skipped while the rest still go through. A failed save does
-                // not advance nextId.
+                // record is logged and skipped while the rest still go through. A record whose save
+                // fails has still used up its number.
                 foreach (var v in vorgaenge)
                 {
                     try
